@@ -41,9 +41,8 @@ namespace CallExpress
             if (flag == false)
             {
                 MessageBox.Show("您当前的网络不可用！", "Y-呼叫快递", MessageBoxButton.OK);
-                // The exception stops the constructor after the warning, so the list is never
-                // loaded.
-                throw new Exception();
+                //网络不可用时不加载列表，页面照常显示
+                return;
             }
             // The instance is not kept; it is only given the selector.
             KuaidiTypeData kuaidiTypeData = new KuaidiTypeData(this.KuaidiTypeListSelector);

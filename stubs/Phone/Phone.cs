@@ -22,7 +22,7 @@ public static class Phone
         for (string tap = ""; tap != null; tap = Console.ReadLine())
         {
             LongListSelector list = Tree(app.RootFrame).OfType<LongListSelector>().FirstOrDefault();
-            IEnumerable<IEnumerable> groups = list?.ItemsSource.Cast<IEnumerable>() ?? [];
+            IEnumerable<IEnumerable> groups = list?.ItemsSource?.Cast<IEnumerable>() ?? [];
             object tapped = groups.Concat(groups.SelectMany(g => g.Cast<object>())).FirstOrDefault(o => o.ToString() == tap);
             if (tapped is IEnumerable && list.GroupView != null)
             {

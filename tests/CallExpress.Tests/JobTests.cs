@@ -18,8 +18,9 @@ public class JobTests
     [Fact]
     public void NoNetworkWarnsAndShowsNoList()
     {
-        var phone = Process.Start(new ProcessStartInfo("unshare", "-n dotnet Phone.dll") { RedirectStandardOutput = true });
-        Assert.Equal("[Y-呼叫快递] 您当前的网络不可用！\n", phone.StandardOutput.ReadToEnd());
+        var phone = Process.Start(new ProcessStartInfo("unshare", "-n dotnet Phone.dll") { RedirectStandardInput = true, RedirectStandardOutput = true });
+        phone.StandardInput.Close();
+        Assert.Equal("[Y-呼叫快递] 您当前的网络不可用！\nY-呼叫快递\n选择快递\n", phone.StandardOutput.ReadToEnd());
     }
 
     [Fact]
