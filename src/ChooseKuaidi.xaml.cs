@@ -37,15 +37,14 @@ namespace CallExpress
         public void LoadKuaidiTypeData()
         {
             //判断是否网络可用
-            bool flag = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
-            if (flag == false)
+            if (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() == false)
             {
                 MessageBox.Show("您当前的网络不可用！", "Y-呼叫快递", MessageBoxButton.OK);
                 //网络不可用时不加载列表，页面照常显示
                 return;
             }
             // The instance is not kept; it is only given the selector.
-            KuaidiTypeData kuaidiTypeData = new KuaidiTypeData(this.KuaidiTypeListSelector);
+            new KuaidiTypeData(this.KuaidiTypeListSelector);
         }
 
         private LongListSelector currentSelector;
